@@ -12,7 +12,7 @@ namespace ExamplePlugin
 
         public bool once = true;
         public string localPlayerBody;
-        public GameObject localPlayer;
+        public CharacterBody localPlayer;
         private bool canRun = true;
 
         System.Collections.IEnumerator Wait()
@@ -23,8 +23,7 @@ namespace ExamplePlugin
             yield return new WaitForSeconds(3f);
             //buff complete
             canRun = true;
-            // Always uses the first player controller, not the tracked local player.
-            PlayerCharacterMasterController.instances[0].master.GetBody().RemoveBuff(BuffIndex.Crit);
+            localPlayer.RemoveBuff(BuffIndex.Crit);
         }
 
 
@@ -41,6 +40,7 @@ namespace ExamplePlugin
             {
                 // Run the original first so the body is assigned before we record its name.
                 orig(self, newBody);
+                if (!self.isLocalPlayer) return;
                 //update player body
                 localPlayerBody = newBody.name.ToString();
                 localPlayer = newBody;
@@ -51,8 +51,8 @@ namespace ExamplePlugin
             {
                 // Killing attacks only: the victim must already be dead. Random.Range with int
                 // bounds excludes the max, so values are 0..4 and matching 4 gives a one-in-five
-                // chance. Attacker is matched by object name, not reference.
-                if(damageReport.damageInfo.attacker.name.ToString() == localPlayerBody && damageReport.victim.alive == false && (Random.Range(0, 5) == 4) && canRun == true)
+                // chance.
+                if(damageReport.damageInfo.attacker == localPlayer && damageReport.victim.alive == false && (Random.Range(0, 5) == 4) && canRun == true)
                 {
                     buff();
                 }
@@ -73,7 +73,7 @@ namespace ExamplePlugin
         public void buff()
         {
             Chat.AddMessage("buff");
-            PlayerCharacterMasterController.instances[0].master.GetBody().AddBuff(BuffIndex.Crit);
+            localPlayer.AddBuff(BuffIndex.Crit);
             StartCoroutine(Wait());
 
         }

@@ -75,6 +75,7 @@ namespace RoR2
     {
         public static List<PlayerCharacterMasterController> instances = new List<PlayerCharacterMasterController>();
         public CharacterMaster master = new CharacterMaster();
+        public bool isLocalPlayer;
     }
 
     public class DamageInfo { public UnityEngine.GameObject attacker; }
@@ -103,16 +104,21 @@ namespace On.RoR2
     }
 }
 
-// dotnet run -- NAME KILLS: loads the plugin, spawns player NAME and has it kill KILLS monsters.
+// dotnet run -- NAME KILLS: loads the plugin, spawns local player NAME, then another player NAME who
+// joined first, and has the local one kill KILLS monsters.
 public class Game
 {
     public static void Main(string[] args)
     {
         new ExamplePlugin.ExamplePlugin().Awake();
-        var player = new RoR2.PlayerCharacterMasterController();
-        RoR2.PlayerCharacterMasterController.instances.Add(player);
-        var body = new RoR2.CharacterBody { name = args[0] };
-        On.RoR2.PlayerCharacterMasterController.SetBody((self, newBody) => self.master.body = newBody, player, body);
+        var other = new RoR2.PlayerCharacterMasterController();
+        var player = new RoR2.PlayerCharacterMasterController { isLocalPlayer = true };
+        RoR2.PlayerCharacterMasterController.instances.AddRange(new[] { other, player });
+        foreach (var spawned in new[] { player, other })
+        {
+            On.RoR2.PlayerCharacterMasterController.SetBody((self, newBody) => self.master.body = newBody, spawned, new RoR2.CharacterBody { name = args[0] });
+        }
+        var body = player.master.body;
         for (int kill = 0; kill < int.Parse(args[1]); kill++)
         {
             var report = new RoR2.DamageReport();

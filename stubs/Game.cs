@@ -68,12 +68,10 @@ namespace RoR2
     public class CharacterMaster
     {
         public CharacterBody body;
-        public CharacterBody GetBody() { return body; }
     }
 
     public class PlayerCharacterMasterController
     {
-        public static List<PlayerCharacterMasterController> instances = new List<PlayerCharacterMasterController>();
         public CharacterMaster master = new CharacterMaster();
         public bool isLocalPlayer;
     }
@@ -104,8 +102,8 @@ namespace On.RoR2
     }
 }
 
-// dotnet run -- NAME KILLS: loads the plugin, spawns local player NAME, then another player NAME who
-// joined first, and has the local one kill KILLS monsters.
+// dotnet run -- NAME KILLS: loads the plugin, spawns local player NAME, then another player NAME, and
+// has the local one kill KILLS monsters.
 public class Game
 {
     public static void Main(string[] args)
@@ -113,7 +111,6 @@ public class Game
         new ExamplePlugin.ExamplePlugin().Awake();
         var other = new RoR2.PlayerCharacterMasterController();
         var player = new RoR2.PlayerCharacterMasterController { isLocalPlayer = true };
-        RoR2.PlayerCharacterMasterController.instances.AddRange(new[] { other, player });
         foreach (var spawned in new[] { player, other })
         {
             On.RoR2.PlayerCharacterMasterController.SetBody((self, newBody) => self.master.body = newBody, spawned, new RoR2.CharacterBody { name = args[0] });
